@@ -1,0 +1,15 @@
+// A small replacement for the outside CrossPlatformInputManager: it keeps each axis's value under
+// its name.
+using System.Collections.Generic;
+
+namespace UnityStandardAssets.CrossPlatformInput
+{
+    public static class CrossPlatformInputManager
+    {
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+
+        public static void SetAxis(string name, float value) => axes[name] = value;
+
+        public static float GetAxis(string name) => axes.GetValueOrDefault(name);
+    }
+}
