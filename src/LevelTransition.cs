@@ -34,8 +34,6 @@ public class LevelTransition : MonoBehaviour
         theCamera = FindObjectOfType<Camera>();
         theLevelManager = FindObjectOfType<LevelManager>();
         thePlayer = FindObjectOfType<PlayerController>();
-        // The stars read here are the ones that the branches for World 1-2 onward compare, since
-        // those branches do not save the later read into star.
         star = PlayerPrefs.GetInt("star");
         // Room is the scene name Fade saved; saving it back leaves the key unchanged.
         room = PlayerPrefs.GetString("Wo");
@@ -64,6 +62,8 @@ public class LevelTransition : MonoBehaviour
 
             theLevelManager.LevelMusic.Stop();
             SuccessMenu.Success = true;
+            // LevelSelect shows the selector whose LevelToLoad names this pref.
+            PlayerPrefs.SetInt(LevelToUnlock, 1);
             // PlayClipAtPoint plays on a temporary object, so the jingle keeps playing after the
             // music stops.
             AudioSource.PlayClipAtPoint(victoryJingle, transform.position); //shortest form 
@@ -84,8 +84,8 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 1-1")
                 {
                     PlayerPrefs.SetInt("wols 1-1", Deathscore);
-                    // Only this branch rereads "star" at the moment of finishing; the later
-                    // branches use the value read in Start.
+                    // Each branch rereads "star" at the moment of finishing, so the stars saved
+                    // are this run's.
                     star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_1");
                     // Keeps the higher of the new and saved star counts. Example: saved 2 and new
@@ -107,8 +107,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 1-2")
                 {
                     PlayerPrefs.SetInt("wols 1-2", Deathscore);
-                    // The value read here is not stored, so star keeps its Start value.
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_2");
                     if (star > old_star) { print("2"); PlayerPrefs.SetInt("stat_lvl_2", star); }
                     else if (old_star > star) { print("3"); PlayerPrefs.SetInt("stat_lvl_2", old_star); }
@@ -119,7 +118,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 1-3")
                 {
                     PlayerPrefs.SetInt("wols 1-3", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_3");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_3", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_3", old_star); }
@@ -129,7 +128,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 1-4")
                 {
                     PlayerPrefs.SetInt("wols 1-4", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_4");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_4", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_4", old_star); }
@@ -139,7 +138,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 2-1")
                 {
                     PlayerPrefs.SetInt("wols 2-1", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_5");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_5", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_5", old_star); }
@@ -150,7 +149,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 2-2")
                 {
                     PlayerPrefs.SetInt("wols 2-2", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_6");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_6", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_6", old_star); }
@@ -161,7 +160,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 2-3")
                 {
                     PlayerPrefs.SetInt("wols 2-3", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_7");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_7", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_7", old_star); }
@@ -171,7 +170,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 2-4")
                 {
                     PlayerPrefs.SetInt("wols 2-4", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_8");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_8", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_8", old_star); }
@@ -182,7 +181,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 3-1")
                 {
                     PlayerPrefs.SetInt("wols 3-1", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_9");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_9", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_9", old_star); }
@@ -192,7 +191,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 3-2")
                 {
                     PlayerPrefs.SetInt("wols 3-2", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_10");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_10", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_10", old_star); }
@@ -203,7 +202,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 3-3")
                 {
                     PlayerPrefs.SetInt("wols 3-3", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_11");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_11", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_11", old_star); }
@@ -213,7 +212,7 @@ public class LevelTransition : MonoBehaviour
                 if (room == "World 3-4")
                 {
                     PlayerPrefs.SetInt("wols 3-4", Deathscore);
-                    PlayerPrefs.GetInt("star");
+                    star = PlayerPrefs.GetInt("star");
                     old_star = PlayerPrefs.GetInt("stat_lvl_12");
                     if (star > old_star) { PlayerPrefs.SetInt("stat_lvl_12", star); }
                     else if (old_star > star) { PlayerPrefs.SetInt("stat_lvl_12", old_star); }

@@ -112,8 +112,7 @@ public class SuccessMenu : MonoBehaviour
     public void Restart()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
-        // Here name is this component's GameObject name, not a scene name.
-        PlayerPrefs.SetString("Wo", name);
+        PlayerPrefs.SetString("Wo", SceneManager.GetActiveScene().name);
         TheSuccessScreen.gameObject.SetActive(false);
         Success = false;
     }
