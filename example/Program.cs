@@ -115,7 +115,16 @@ public static class Inspector
 
 public static class Program
 {
-    const float FrameTime = 0.125f;
+    public const float FrameTime = 0.125f;
+
+    /// <summary>Runs frames of FrameTime for that many seconds.</summary>
+    public static void Run(float seconds)
+    {
+        for (float time = 0f; time < seconds; time += FrameTime)
+        {
+            Engine.Frame(FrameTime);
+        }
+    }
 
     public static void Main()
     {
@@ -138,7 +147,7 @@ public static class Program
             if (DeathScore.DeathValue > deaths) respawnedAt = level.Player.transform.position;
         }
         level.Player.Notmoving();
-        for (float time = 0f; time < 2f; time += FrameTime) Engine.Frame(FrameTime);
+        Run(2f);
 
         Console.WriteLine("Death label: " + level.Deaths.GetComponent<Text>().text);
         Console.WriteLine("Player after the respawn: " + respawnedAt);

@@ -200,7 +200,7 @@ namespace UnityEngine
             }
             foreach (var routine in routines.ToList())
             {
-                if (!Live(routine.owner)) routines.Remove(routine);
+                if (!routine.owner || !routine.owner.gameObject.activeInHierarchy) routines.Remove(routine);
                 else if (routines.Contains(routine) && frame >= routine.resumeFrame && time >= routine.resumeTime) Step(routine);
             }
             keysDown.Clear();

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Each test starts in an empty scene with no prefs saved and no level cleared.</summary>
 public abstract class SceneTest
 {
-    protected const float FrameTime = 0.125f;
+    protected const float FrameTime = Program.FrameTime;
 
     protected SceneTest()
     {
@@ -17,14 +17,7 @@ public abstract class SceneTest
         SceneManager.LoadScene("Test");
     }
 
-    /// <summary>Runs frames of FrameTime for that many seconds.</summary>
-    protected static void Run(float seconds)
-    {
-        for (float time = 0f; time < seconds; time += FrameTime)
-        {
-            Engine.Frame(FrameTime);
-        }
-    }
+    protected static void Run(float seconds) => Program.Run(seconds);
 
     /// <summary>The contact physics delivers when the other object enters the trigger.</summary>
     protected static void Touch(Component trigger, Component other)
