@@ -57,7 +57,6 @@ public class PlayerController : MonoBehaviour , IPointerDownHandler, IPointerUpH
     {
         Jumpkey = true;
         isGrounded = true;
-        Jumpsound.Play();
         Debug.Log("Jump");
 
     }
@@ -130,7 +129,7 @@ public class PlayerController : MonoBehaviour , IPointerDownHandler, IPointerUpH
             isnotmoving = true;
         }
 
-        if (theLeveManager.HealthCount < 0 && gameObject.CompareTag("MovingPlatform"))
+        if (theLeveManager.HealthCount < 0 && transform.parent != null && transform.parent.gameObject.CompareTag("MovingPlatform"))
         {
             transform.SetParent(null);
         }
