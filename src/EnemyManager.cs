@@ -32,10 +32,7 @@ public class EnemyManager : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Despite its name, this lowers the enemy's health.
-    /// </summary>
-    public void HurtPlayer(int damageToTake)
+    public void TakeDamage(int damageToTake)
     {
         HealthCount -= damageToTake;
         takingDamage = true;

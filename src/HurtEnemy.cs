@@ -34,7 +34,7 @@ public class HurtEnemy : MonoBehaviour
             // damage.
             if (enemy != null)
             {
-                enemy.HurtPlayer(DamageToGive);
+                enemy.TakeDamage(DamageToGive);
             }
         }
     }
